@@ -301,6 +301,8 @@ namespace FensaZa
         }
         #region private Methods
                
+        partial void WireCommands();
+
         void UpdateGridLinesVisibility(Orientation o)
         {
             this.MajorLinesVisibility = o == Orientation.Horizontal ? GridLineVisibility.X : GridLineVisibility.Y;

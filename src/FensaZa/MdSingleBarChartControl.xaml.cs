@@ -27,7 +27,7 @@ namespace FensaZa
 
         private ChartPalette m_ChartPalette = null;
 
-        private readonly MdSingleBarChartViewModel _viewModel;
+        private readonly MdMultiBarChartViewModel _viewModel;
 
         /// <summary>
         /// 詳細資料
@@ -228,7 +228,7 @@ namespace FensaZa
 
             this.m_SingleChartSeries.DataContext = this.m_listDateTemp;
 
-            this._viewModel = (MdSingleBarChartViewModel)this.DataContext;
+            this._viewModel = (MdMultiBarChartViewModel)this.DataContext;
         }
 
         /// <summary>

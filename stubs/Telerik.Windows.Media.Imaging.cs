@@ -1,0 +1,21 @@
+// Stand-in for Telerik UI for WPF (Telerik.Windows.Media.Imaging): writes an element's picture through an encoder.
+using System;
+using System.IO;
+using System.Windows;
+using System.Windows.Media;
+using System.Windows.Media.Imaging;
+
+namespace Telerik.Windows.Media.Imaging
+{
+    public static class ExportExtensions
+    {
+        public static void ExportToImage(this FrameworkElement element, Stream stream, BitmapEncoder encoder)
+        {
+            var bitmap = new RenderTargetBitmap(
+                (int)Math.Ceiling(element.ActualWidth), (int)Math.Ceiling(element.ActualHeight), 96, 96, PixelFormats.Pbgra32);
+            bitmap.Render(element);
+            encoder.Frames.Add(BitmapFrame.Create(bitmap));
+            encoder.Save(stream);
+        }
+    }
+}
