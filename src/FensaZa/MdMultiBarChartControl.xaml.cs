@@ -107,7 +107,7 @@ namespace FensaZa
 
                     series.LabelDefinitions.Add(def);
 
-                    var bindingHorizonalBar = new Binding("CombineMode");
+                    var bindingHorizonalBar = new Binding("BarCombineMode");
                     series.SetBinding(CategoricalSeries.CombineModeProperty, bindingHorizonalBar);
                     series.LegendSettings = new SeriesLegendSettings();
                     series.LegendSettings.SetValue(SeriesLegendSettings.TitleProperty, _seriekList[j][0].Criterion);
@@ -153,7 +153,7 @@ namespace FensaZa
             get => _chartPropToCheckTheChanges;
             set
             {
-                if (_chartPropToCheckTheChanges == null)
+                if (value == null)
                 {
                     return;
                 }
@@ -214,7 +214,7 @@ namespace FensaZa
                     };
                     series.LabelDefinitions.Add(def);
 
-                    var bindingHorizonalBar = new Binding("CombineMode");
+                    var bindingHorizonalBar = new Binding("BarCombineMode");
                     series.SetBinding(CategoricalSeries.CombineModeProperty, bindingHorizonalBar);
                     series.LegendSettings = new SeriesLegendSettings();
                     series.LegendSettings.SetValue(SeriesLegendSettings.TitleProperty, _seriekList[j][0].Criterion);

@@ -89,6 +89,7 @@ namespace FensaZa
                     this.barCombineMode = value;
                     this.OnPropertyChanged("BarCombineMode");
                     ApplyMultiProperties(this.barCombineMode);
+                    SWapAxes(this.barCombineMode);
                 }
             }
         }
