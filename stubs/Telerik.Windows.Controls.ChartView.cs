@@ -54,6 +54,9 @@ namespace Telerik.Windows.Controls.ChartView
 
     public class PieSeries : ChartSeries
     {
+        public PropertyNameDataPointBinding ValueBinding { get; set; }
+
+        public Style DefaultSliceStyle { get; set; }
     }
 
     public abstract class CartesianAxis : FrameworkElement
