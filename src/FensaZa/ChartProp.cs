@@ -12,7 +12,7 @@ namespace FensaZa
         public string AxisTitleV { get; set; } = "Amount";
         public string AxisTitleH { get; set; } = "Quarter";
         public AxisLabelFitMode LabelFitMode { get; set; } = AxisLabelFitMode.Rotate;
-        public ChartSeriesCombineMode BarCombineMode { get; set; } = ChartSeriesCombineMode.Stack;
+        public ChartSeriesCombineMode BarCombineMode { get; set; } = ChartSeriesCombineMode.Cluster;
         public double AxisMaxValue { get; set; } = 20000;
         public double AxisStep { get; set; } = 5000;
         public Orientation ChartOrientation { get; set; } = Orientation.Vertical;

@@ -122,8 +122,7 @@ namespace FensaZa
             get => _horizonalBar;
             set
             {
-                _horizonalBar = value;
-                if (_horizonalBar)
+                if (_horizonalBar != value)
                 {
                     var h = (CartesianAxis)ChartMain.HorizontalAxis;
                     var v = (CartesianAxis)ChartMain.VerticalAxis;
@@ -133,6 +132,7 @@ namespace FensaZa
                     ChartMain.VerticalAxis = h;
                 }
 
+                _horizonalBar = value;
                 _viewModel.ChartOrientation =
                     _horizonalBar ? Orientation.Horizontal : Orientation.Vertical;
             }
@@ -199,6 +199,7 @@ namespace FensaZa
                     _seriekList.Add(po);
                 }
 
+                ChartMain.Series.Clear();
                 for (var j = 0; j < _seriekList.Count; j++)
                 {
                     var series = new BarSeries

@@ -40,7 +40,7 @@ namespace FensaZa
 
         public MdMultiBarChartViewModel()
         {
-            this.barCombineMode = ChartSeriesCombineMode.Stack;
+            this.barCombineMode = ChartSeriesCombineMode.Cluster;
             this.ChartOrientation = Orientation.Vertical;
             this.isShowLabelsEnabled = true;
             this.GapLength = 0.2;
@@ -319,8 +319,8 @@ namespace FensaZa
             if (barCombineMode == ChartSeriesCombineMode.Stack100)
             {
                 this.GapLength = 0.5;
-                this.AxisMaxValue = 1;
-                this.AxisStep = 0.25;
+                this.AxisMaxValue = 100;
+                this.AxisStep = 25;
                 this.AxisTitleVerical = "%";
                 this.AxisLabelFormat = "{0:.#}%";
                 return;

@@ -201,6 +201,7 @@ namespace FensaZa
                     oDefinition.HorizontalAlignment = HorizontalAlignment.Center;
                 }
 
+                this.m_SingleChartSeries.LabelDefinitions.Clear();
                 this.m_SingleChartSeries.LabelDefinitions.Add(oDefinition);
                 this.m_SingleChartSeries.InvalidateVisual();
             }
@@ -294,7 +295,7 @@ namespace FensaZa
         /// <param name="filename">Image file path name</param>
         public void ExportToPng(string filename)
         {
-            Stream oFileStream = File.Open(filename, FileMode.OpenOrCreate);
+            Stream oFileStream = File.Open(filename, FileMode.Create);
             try
             {
                 this.ChartMain.ExportToImage(oFileStream, new PngBitmapEncoder());
