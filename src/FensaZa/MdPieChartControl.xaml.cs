@@ -14,7 +14,8 @@ using System.Windows.Media.Animation;
 namespace FensaZa
 {
     /// <summary>
-    /// 醴逛功鑳斤細鍖棶鍥?    /// </summary>
+    /// 饼图控件
+    /// </summary>
     public partial class MdPieChartControl : UserControl
     {
         private PieSeries chartSeries;
@@ -26,7 +27,7 @@ namespace FensaZa
         private ChartProp chartProp;
 
         /// <summary>
-        /// 鑾峰彇鎴栬缃槸鍚︽樉绀烘爣绛?(瑾勯亾1)
+        /// 获取或设置是否显示标签
         /// </summary>
         public bool ShowLabel
         {
@@ -35,7 +36,7 @@ namespace FensaZa
         }
 
         /// <summary>
-        /// 瑾勯亾闆嗗悎
+        /// 调色板
         /// </summary>
         public ChartPalette Palette
         {
@@ -61,7 +62,8 @@ namespace FensaZa
         }
 
         /// <summary>
-        /// 鍥捐〃灞炴€?        /// </summary>
+        /// 图表属性
+        /// </summary>
         public ChartProp ChartProperties
         {
             get { return chartProp; }
@@ -121,10 +123,10 @@ namespace FensaZa
             InitializeComponent();
             this.viewModel = (MdPieChartViewModel)this.DataContext;
             if (data == null)
-                throw new Exception("鏁版嵁闆嗕笉鍏佽涓虹┖锛?");
+                throw new Exception("数据集不允许为空！");
             this.chartProp = chartProp;
             if (chartProp == null)
-                throw new Exception("鎻愪緵鐨勬爣绛惧睘鎬ч泦涓嶅厑璁镐负绌猴紒");
+                throw new Exception("提供的标签属性集不允许为空！");
 
             viewModel.AxisLabelFormat = chartProp.AxisLabelFormat;
             viewModel.AxisMaxValue = chartProp.AxisMaxValue;
