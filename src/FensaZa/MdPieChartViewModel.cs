@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
 using System.Windows.Controls;
 using Telerik.Charting;
 using Telerik.Windows.Controls;
@@ -29,7 +28,6 @@ namespace FensaZa
 
       #region Constructors and Destructors
 
-      [MethodImpl(MethodImplOptions.NoInlining)]
       public MdPieChartViewModel()
       {
          this.axisMaxValue = 20000.0;
@@ -52,13 +50,11 @@ namespace FensaZa
 
       public ChartSeriesCombineMode BarCombineMode
       {
-         [MethodImpl(MethodImplOptions.NoInlining)]
          get
          {
             return this.barCombineMode;
          }
 
-         [MethodImpl(MethodImplOptions.NoInlining)]
          set
          {
             if (this.barCombineMode != value)
@@ -73,13 +69,11 @@ namespace FensaZa
 
       public bool ShowLabels
       {
-         [MethodImpl(MethodImplOptions.NoInlining)]
          get
          {
             return this.showLabels;
          }
 
-         [MethodImpl(MethodImplOptions.NoInlining)]
          set
          {
             if (this.showLabels == value)
@@ -95,13 +89,11 @@ namespace FensaZa
 
       public bool IsShowLabelsEnabled
       {
-         [MethodImpl(MethodImplOptions.NoInlining)]
          get
          {
             return this.isShowLabelsEnabled;
          }
 
-         [MethodImpl(MethodImplOptions.NoInlining)]
          set
          {
             if (this.isShowLabelsEnabled != value)
@@ -114,13 +106,11 @@ namespace FensaZa
 
       public Orientation ChartOrientation
       {
-         [MethodImpl(MethodImplOptions.NoInlining)]
          get
          {
             return this.chartOrientation;
          }
 
-         [MethodImpl(MethodImplOptions.NoInlining)]
          set
          {
             if (this.chartOrientation != value)
@@ -134,13 +124,11 @@ namespace FensaZa
 
       public double GapLength
       {
-         [MethodImpl(MethodImplOptions.NoInlining)]
          get
          {
             return this.gapLength;
          }
 
-         [MethodImpl(MethodImplOptions.NoInlining)]
          set
          {
             if (this.gapLength == value)
@@ -156,13 +144,11 @@ namespace FensaZa
 
       public double AxisMaxValue
       {
-         [MethodImpl(MethodImplOptions.NoInlining)]
          get
          {
             return this.axisMaxValue;
          }
 
-         [MethodImpl(MethodImplOptions.NoInlining)]
          set
          {
             if (this.axisMaxValue != value)
@@ -175,13 +161,11 @@ namespace FensaZa
 
       public double AxisStep
       {
-         [MethodImpl(MethodImplOptions.NoInlining)]
          get
          {
             return this.axisStep;
          }
 
-         [MethodImpl(MethodImplOptions.NoInlining)]
          set
          {
             if (this.axisStep == value)
@@ -196,13 +180,11 @@ namespace FensaZa
 
       public string AxisTitleHorizontal
       {
-         [MethodImpl(MethodImplOptions.NoInlining)]
          get
          {
             return this.axisTitleHorizontal;
          }
 
-         [MethodImpl(MethodImplOptions.NoInlining)]
          set
          {
             if (this.axisTitleHorizontal != value)
@@ -216,13 +198,11 @@ namespace FensaZa
 
       public string AxisTitleVerical
       {
-         [MethodImpl(MethodImplOptions.NoInlining)]
          get
          {
             return this.axisTitleVertical;
          }
 
-         [MethodImpl(MethodImplOptions.NoInlining)]
          set
          {
             if (this.axisTitleVertical != value)
@@ -235,13 +215,11 @@ namespace FensaZa
 
       public string AxisLabelFormat
       {
-         [MethodImpl(MethodImplOptions.NoInlining)]
          get
          {
             return this.axisLabelFormat;
          }
 
-         [MethodImpl(MethodImplOptions.NoInlining)]
          set
          {
             if (this.axisLabelFormat != value)
@@ -254,13 +232,11 @@ namespace FensaZa
 
       public GridLineVisibility MajorLinesVisibility
       {
-         [MethodImpl(MethodImplOptions.NoInlining)]
          get
          {
             return this.majorLinesVisibility;
          }
 
-         [MethodImpl(MethodImplOptions.NoInlining)]
          set
          {
             if (this.majorLinesVisibility != value)
@@ -273,13 +249,11 @@ namespace FensaZa
 
       public ChartPalette Palette
       {
-         [MethodImpl(MethodImplOptions.NoInlining)]
          get
          {
             return this.palette;
          }
 
-         [MethodImpl(MethodImplOptions.NoInlining)]
          set
          {
             if (!ReferenceEquals(this.palette, value))
@@ -292,13 +266,11 @@ namespace FensaZa
 
       public List<ChartPalette> Palettes
       {
-         [MethodImpl(MethodImplOptions.NoInlining)]
          get
          {
             return this.palettes;
          }
 
-         [MethodImpl(MethodImplOptions.NoInlining)]
          set
          {
             if (!ReferenceEquals(this.palettes, value))
@@ -312,7 +284,6 @@ namespace FensaZa
       #endregion
 
       #region Methods
-      [MethodImpl(MethodImplOptions.NoInlining)]
       private void InitializeCollections()
       {
          List<ChartPalette> list = new List<ChartPalette>();
@@ -341,7 +312,6 @@ namespace FensaZa
          this.Palette = ChartPalettes.Windows8;
       }
 
-      [MethodImpl(MethodImplOptions.NoInlining)]
       private void SetDefaultSettingsOfAxises(Orientation orientation)
       {
          switch (orientation)
@@ -355,14 +325,12 @@ namespace FensaZa
          }
       }
 
-      [MethodImpl(MethodImplOptions.NoInlining)]
       private void SetPileSettings(ChartSeriesCombineMode barChartCombineMode)
       {
          this.ShowLabels = false;
          this.IsShowLabelsEnabled = barChartCombineMode == ChartSeriesCombineMode.Cluster;
       }
 
-      [MethodImpl(MethodImplOptions.NoInlining)]
       private void SetChartSetting(ChartSeriesCombineMode barChartCombineMode)
       {
          switch (barChartCombineMode)
