@@ -20,8 +20,8 @@ namespace FensaZa
         private ChartPalette _palette;
         private readonly MdMultiBarChartViewModel _viewModel;
         private List<List<BaseMultiData>> _data;
-        private List<List<BaseMultiData>> _seriekList;
-        private ChartProp _chartPropToCheckTheChanges;
+        private List<List<BaseMultiData>> _seriesList;
+        private ChartProp _chartProperties;
 
 
         public bool ShowLabel
@@ -42,7 +42,7 @@ namespace FensaZa
             get => (string)_viewModel.AxisTitleVerical;
             set
             {
-                _chartPropToCheckTheChanges.AxisTitleV = value;
+                _chartProperties.AxisTitleV = value;
                 _viewModel.AxisTitleVerical = value;
             }
         }
@@ -52,7 +52,7 @@ namespace FensaZa
             get => (string)_viewModel.AxisTitleHorizontal;
             set
             {
-                _chartPropToCheckTheChanges.AxisTitleH = value;
+                _chartProperties.AxisTitleH = value;
                 _viewModel.AxisTitleHorizontal = value;
             }
         }
@@ -62,7 +62,7 @@ namespace FensaZa
             get => _viewModel.LabelFitMode;
             set
             {
-                _chartPropToCheckTheChanges.LabelFitMode = value;
+                _chartProperties.LabelFitMode = value;
                 _viewModel.LabelFitMode = value;
             }
         }
@@ -72,10 +72,10 @@ namespace FensaZa
             get => _viewModel.BarCombineMode;
             set
             {
-                _chartPropToCheckTheChanges.BarCombineMode = value;
+                _chartProperties.BarCombineMode = value;
                 _viewModel.BarCombineMode = value;
                 ChartMain.Series.Clear();
-                for (var j = 0; j < _seriekList.Count; j++)
+                for (var j = 0; j < _seriesList.Count; j++)
                 {
                     var series = new BarSeries
                     {
@@ -110,8 +110,8 @@ namespace FensaZa
                     var bindingHorizonalBar = new Binding("BarCombineMode");
                     series.SetBinding(CategoricalSeries.CombineModeProperty, bindingHorizonalBar);
                     series.LegendSettings = new SeriesLegendSettings();
-                    series.LegendSettings.SetValue(SeriesLegendSettings.TitleProperty, _seriekList[j][0].Criterion);
-                    series.ItemsSource = _seriekList[j];
+                    series.LegendSettings.SetValue(SeriesLegendSettings.TitleProperty, _seriesList[j][0].Criterion);
+                    series.ItemsSource = _seriesList[j];
                     ChartMain.Series.Add(series);
                 }
             }
@@ -150,7 +150,7 @@ namespace FensaZa
 
         public ChartProp ChartProperties
         {
-            get => _chartPropToCheckTheChanges;
+            get => _chartProperties;
             set
             {
                 if (value == null)
@@ -158,23 +158,23 @@ namespace FensaZa
                     return;
                 }
 
-                _chartPropToCheckTheChanges = value;
+                _chartProperties = value;
 
                 if (_viewModel != null)
                 {
-                    _viewModel.AxisMaxValue = _chartPropToCheckTheChanges.AxisMaxValue;
-                    _viewModel.AxisStep = _chartPropToCheckTheChanges.AxisStep;
-                    _viewModel.AxisTitleVerical = _chartPropToCheckTheChanges.AxisTitleV;
+                    _viewModel.AxisMaxValue = _chartProperties.AxisMaxValue;
+                    _viewModel.AxisStep = _chartProperties.AxisStep;
+                    _viewModel.AxisTitleVerical = _chartProperties.AxisTitleV;
                     _viewModel 
-.AxisTitleHorizontal = _chartPropToCheckTheChanges.AxisTitleH;
-                    _viewModel.ChartOrientation = _chartPropToCheckTheChanges.ChartOrientation;
-                    _viewModel.LabelFitMode = _chartPropToCheckTheChanges.LabelFitMode;
-                    _viewModel.BarCombineMode = _chartPropToCheckTheChanges.BarCombineMode;
-                    _viewModel.AxisLabelFormat = _chartPropToCheckTheChanges.AxisLabelFormat;
-                    _viewModel.IsShowLabelsEnabled = _chartPropToCheckTheChanges.IsShowLabelsEnabled;
-                    _viewModel.ShowLabels = _chartPropToCheckTheChanges.ShowLabels;
-                    _viewModel.MajorLinesVisibility = _chartPropToCheckTheChanges.MajorLinesVisibility;
-                    _viewModel.GapLength = _chartPropToCheckTheChanges.GapLength;
+.AxisTitleHorizontal = _chartProperties.AxisTitleH;
+                    _viewModel.ChartOrientation = _chartProperties.ChartOrientation;
+                    _viewModel.LabelFitMode = _chartProperties.LabelFitMode;
+                    _viewModel.BarCombineMode = _chartProperties.BarCombineMode;
+                    _viewModel.AxisLabelFormat = _chartProperties.AxisLabelFormat;
+                    _viewModel.IsShowLabelsEnabled = _chartProperties.IsShowLabelsEnabled;
+                    _viewModel.ShowLabels = _chartProperties.ShowLabels;
+                    _viewModel.MajorLinesVisibility = _chartProperties.MajorLinesVisibility;
+                    _viewModel.GapLength = _chartProperties.GapLength;
                 }
             }
         }
@@ -186,21 +186,21 @@ namespace FensaZa
             {
                 _data = value;
 
-                _seriekList.Clear();
-                foreach (var prom in _data)
+                _seriesList.Clear();
+                foreach (var seriesData in _data)
                 {
-                    var po = new List<BaseMultiData>();
-                    foreach (var item in prom)
+                    var seriesCopy = new List<BaseMultiData>();
+                    foreach (var item in seriesData)
                     {
-                        var nn = new BaseMultiData(item.RepresentativeName, item.Criterion, item.Val);
-                        po.Add(nn);
+                        var itemCopy = new BaseMultiData(item.RepresentativeName, item.Criterion, item.Val);
+                        seriesCopy.Add(itemCopy);
                     }
 
-                    _seriekList.Add(po);
+                    _seriesList.Add(seriesCopy);
                 }
 
                 ChartMain.Series.Clear();
-                for (var j = 0; j < _seriekList.Count; j++)
+                for (var j = 0; j < _seriesList.Count; j++)
                 {
                     var series = new BarSeries
                     {
@@ -218,8 +218,8 @@ namespace FensaZa
                     var bindingHorizonalBar = new Binding("BarCombineMode");
                     series.SetBinding(CategoricalSeries.CombineModeProperty, bindingHorizonalBar);
                     series.LegendSettings = new SeriesLegendSettings();
-                    series.LegendSettings.SetValue(SeriesLegendSettings.TitleProperty, _seriekList[j][0].Criterion);
-                    series.ItemsSource = _seriekList[j];
+                    series.LegendSettings.SetValue(SeriesLegendSettings.TitleProperty, _seriesList[j][0].Criterion);
+                    series.ItemsSource = _seriesList[j];
                     ChartMain.Series.Add(series);
                 }
 
@@ -234,11 +234,11 @@ namespace FensaZa
             InitializeComponent();
             _axisMaxValue = 10;
             _data = new List<List<BaseMultiData>>();
-            _seriekList = new List<List<BaseMultiData>>();
+            _seriesList = new List<List<BaseMultiData>>();
             _viewModel = (MdMultiBarChartViewModel)DataContext;
             _axisLabelFormat = "{0}";
             _palette = ChartPalettes.Material;
-            _chartPropToCheckTheChanges = new ChartProp();
+            _chartProperties = new ChartProp();
             _series = null;
         }
 

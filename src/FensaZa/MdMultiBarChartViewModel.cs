@@ -89,7 +89,7 @@ namespace FensaZa
                     this.barCombineMode = value;
                     this.OnPropertyChanged("BarCombineMode");
                     ApplyMultiProperties(this.barCombineMode);
-                    SWapAxes(this.barCombineMode);
+                    ApplyAxisProperties(this.barCombineMode);
                 }
             }
         }
@@ -314,7 +314,7 @@ namespace FensaZa
             this.ShowLabels = false;
             this.IsShowLabelsEnabled = barCombineMode == ChartSeriesCombineMode.Cluster;
         }
-        void SWapAxes(ChartSeriesCombineMode barCombineMode)
+        void ApplyAxisProperties(ChartSeriesCombineMode barCombineMode)
         {
             if (barCombineMode == ChartSeriesCombineMode.Stack100)
             {

@@ -61,8 +61,8 @@ namespace FensaZa
             {
                this.barCombineMode = value;
                this.OnPropertyChanged("BarCombineMode");
-               this.SetPileSettings(this.barCombineMode);
-               this.SetChartSetting(this.barCombineMode);
+               this.ApplyMultiProperties(this.barCombineMode);
+               this.ApplyAxisProperties(this.barCombineMode);
             }
          }
       }
@@ -117,7 +117,7 @@ namespace FensaZa
             {
                this.chartOrientation = value;
                this.OnPropertyChanged("ChartOrientation");
-               this.SetDefaultSettingsOfAxises(this.chartOrientation);
+               this.UpdateGridLinesVisibility(this.chartOrientation);
             }
          }
       }
@@ -312,7 +312,7 @@ namespace FensaZa
          this.Palette = ChartPalettes.Windows8;
       }
 
-      private void SetDefaultSettingsOfAxises(Orientation orientation)
+      private void UpdateGridLinesVisibility(Orientation orientation)
       {
          switch (orientation)
          {
@@ -325,13 +325,13 @@ namespace FensaZa
          }
       }
 
-      private void SetPileSettings(ChartSeriesCombineMode barChartCombineMode)
+      private void ApplyMultiProperties(ChartSeriesCombineMode barChartCombineMode)
       {
          this.ShowLabels = false;
          this.IsShowLabelsEnabled = barChartCombineMode == ChartSeriesCombineMode.Cluster;
       }
 
-      private void SetChartSetting(ChartSeriesCombineMode barChartCombineMode)
+      private void ApplyAxisProperties(ChartSeriesCombineMode barChartCombineMode)
       {
          switch (barChartCombineMode)
          {

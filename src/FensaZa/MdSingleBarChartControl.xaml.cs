@@ -37,7 +37,7 @@ namespace FensaZa
         /// <summary>
         /// 暫時存放
         /// </summary>
-        private List<BaseData> m_listDateTemp = null;
+        private List<BaseData> m_listDataTemp = null;
 
         private ChartProp _CurrentChartProperties;
 
@@ -101,7 +101,7 @@ namespace FensaZa
 
                 // 改以資料序列來做色彩設置
                 #region 改以資料序列來做色彩設置
-                if (this.m_listBaseData == null || this.m_listDateTemp == null)
+                if (this.m_listBaseData == null || this.m_listDataTemp == null)
                 {
                     return;
                 }
@@ -118,7 +118,7 @@ namespace FensaZa
 
                 {
                     int nPaletteIndex = 0;
-                    foreach (BaseData oBaseData in this.m_listDateTemp)
+                    foreach (BaseData oBaseData in this.m_listDataTemp)
                     {
                         Brush brushfill = this.m_ChartPalette.GlobalEntries[nPaletteIndex % this.m_ChartPalette.GlobalEntries.Count].Fill;
                         oBaseData.Color = brushfill;
@@ -175,16 +175,16 @@ namespace FensaZa
             set
             {
                 this.m_listBaseData = value;
-                this.m_listDateTemp.Clear();
+                this.m_listDataTemp.Clear();
 
                 foreach (BaseData item in this.m_listBaseData)
                 {
                     var temp = new BaseData(item.RepresentativeName, item.Val, item.Color);
-                    this.m_listDateTemp.Add(temp);
+                    this.m_listDataTemp.Add(temp);
                 }
 
                 // Set series data.
-                this.m_SingleChartSeries.DataContext = this.m_listDateTemp;
+                this.m_SingleChartSeries.DataContext = this.m_listDataTemp;
 
                 // Series label definition.
                 var oDefinition = new ChartSeriesLabelDefinition();
@@ -222,12 +222,12 @@ namespace FensaZa
             this.m_SingleChartSeries = this.ChartMain.Series[0];
 
             this.m_listBaseData = new List<BaseData>();
-            this.m_listDateTemp = new List<BaseData>();
+            this.m_listDataTemp = new List<BaseData>();
 
             // Display label of the chart series.
             this.m_SingleChartSeries.ShowLabels = true;
 
-            this.m_SingleChartSeries.DataContext = this.m_listDateTemp;
+            this.m_SingleChartSeries.DataContext = this.m_listDataTemp;
 
             this._viewModel = (MdMultiBarChartViewModel)this.DataContext;
         }
@@ -258,10 +258,10 @@ namespace FensaZa
 
             // Sort list array.
             clone.Sort(comp);
-            this.m_listDateTemp = clone;
+            this.m_listDataTemp = clone;
 
             // Update data display.
-            this.m_SingleChartSeries.DataContext = this.m_listDateTemp;
+            this.m_SingleChartSeries.DataContext = this.m_listDataTemp;
             this.m_SingleChartSeries.InvalidateVisual();
         }
 
@@ -282,10 +282,10 @@ namespace FensaZa
                 clone.Add(item);
             }
 
-            this.m_listDateTemp = clone;
+            this.m_listDataTemp = clone;
 
             // Update data display.
-            this.m_SingleChartSeries.DataContext = this.m_listDateTemp;
+            this.m_SingleChartSeries.DataContext = this.m_listDataTemp;
             this.m_SingleChartSeries.InvalidateVisual();
         }
 
