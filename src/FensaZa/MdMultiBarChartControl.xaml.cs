@@ -15,7 +15,7 @@ namespace FensaZa
         private bool _showLabel;
         private bool _horizonalBar;
         private string _axisLabelFormat;
-		private double _axisMaxValue;
+        private double _axisMaxValue;
         private List<ChartSeries> _series;
         private ChartPalette _palette;
         private readonly MdMultiBarChartViewModel _viewModel;
@@ -32,14 +32,14 @@ namespace FensaZa
                 _showLabel = value;
                 foreach (var item in ChartMain.Series)
                 {
-                    ((BarSeries)item).ShowLabels = value;
+                    item.ShowLabels = value;
                 }
             }
         }
 
         public string AxisTitleVerical
         {
-            get => (string)_viewModel.AxisTitleVerical;
+            get => _viewModel.AxisTitleVerical;
             set
             {
                 _chartProperties.AxisTitleV = value;
@@ -49,7 +49,7 @@ namespace FensaZa
 
         public string AxisTitleHorizontal
         {
-            get => (string)_viewModel.AxisTitleHorizontal;
+            get => _viewModel.AxisTitleHorizontal;
             set
             {
                 _chartProperties.AxisTitleH = value;
@@ -107,8 +107,7 @@ namespace FensaZa
 
                     series.LabelDefinitions.Add(def);
 
-                    var bindingHorizonalBar = new Binding("BarCombineMode");
-                    series.SetBinding(CategoricalSeries.CombineModeProperty, bindingHorizonalBar);
+                    series.SetBinding(CategoricalSeries.CombineModeProperty, new Binding("BarCombineMode"));
                     series.LegendSettings = new SeriesLegendSettings();
                     series.LegendSettings.SetValue(SeriesLegendSettings.TitleProperty, _seriesList[j][0].Criterion);
                     series.ItemsSource = _seriesList[j];
@@ -124,8 +123,8 @@ namespace FensaZa
             {
                 if (_horizonalBar != value)
                 {
-                    var h = (CartesianAxis)ChartMain.HorizontalAxis;
-                    var v = (CartesianAxis)ChartMain.VerticalAxis;
+                    var h = ChartMain.HorizontalAxis;
+                    var v = ChartMain.VerticalAxis;
                     ChartMain.HorizontalAxis = null;
                     ChartMain.VerticalAxis = null;
                     ChartMain.HorizontalAxis = v;
@@ -165,8 +164,7 @@ namespace FensaZa
                     _viewModel.AxisMaxValue = _chartProperties.AxisMaxValue;
                     _viewModel.AxisStep = _chartProperties.AxisStep;
                     _viewModel.AxisTitleVerical = _chartProperties.AxisTitleV;
-                    _viewModel 
-.AxisTitleHorizontal = _chartProperties.AxisTitleH;
+                    _viewModel.AxisTitleHorizontal = _chartProperties.AxisTitleH;
                     _viewModel.ChartOrientation = _chartProperties.ChartOrientation;
                     _viewModel.LabelFitMode = _chartProperties.LabelFitMode;
                     _viewModel.BarCombineMode = _chartProperties.BarCombineMode;
@@ -215,8 +213,7 @@ namespace FensaZa
                     };
                     series.LabelDefinitions.Add(def);
 
-                    var bindingHorizonalBar = new Binding("BarCombineMode");
-                    series.SetBinding(CategoricalSeries.CombineModeProperty, bindingHorizonalBar);
+                    series.SetBinding(CategoricalSeries.CombineModeProperty, new Binding("BarCombineMode"));
                     series.LegendSettings = new SeriesLegendSettings();
                     series.LegendSettings.SetValue(SeriesLegendSettings.TitleProperty, _seriesList[j][0].Criterion);
                     series.ItemsSource = _seriesList[j];

@@ -295,14 +295,9 @@ namespace FensaZa
         /// <param name="filename">Image file path name</param>
         public void ExportToPng(string filename)
         {
-            Stream oFileStream = File.Open(filename, FileMode.Create);
-            try
+            using (Stream oFileStream = File.Open(filename, FileMode.Create))
             {
                 this.ChartMain.ExportToImage(oFileStream, new PngBitmapEncoder());
-            }
-            finally
-            {
-                oFileStream?.Dispose();
             }
         }
         #endregion
